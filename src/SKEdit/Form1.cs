@@ -1328,6 +1328,36 @@ namespace SKEdit
 			}
 		}
 
+		private void applySettingsToNewROM()
+		{
+			for (int i = 0; i < 53; i++)
+			{
+				int ptr = 0xC0D0+i*256;
+				// Header byte 4: life decrease speed in the low nibble, bit 6 key covered, bit 7
+				// key hidden.
+				byte flags = (byte)(levels[i].UnknownData[1] & 0x3F);
+				if (levels[i].KeyCovered)
+					flags |= 0x40;
+				if (levels[i].KeyHidden)
+					flags |= 0x80;
+				modifiedRom[ptr+4] = flags;
+				// A level without door and key stores zero for both, which reads back as Dorky off.
+				if (levels[i].Dorky)
+				{
+					modifiedRom[ptr+5] = (byte)((levels[i].DoorX) + (levels[i].DoorY << 4));
+					modifiedRom[ptr+6] = (byte)((levels[i].KeyX) + (levels[i].KeyY << 4));
+				}
+				else
+				{
+					modifiedRom[ptr+5] = 0;
+					modifiedRom[ptr+6] = 0;
+				}
+				modifiedRom[ptr+7] = (byte)((levels[i].DanaX) + (levels[i].DanaY << 4));
+				// The theme goes into bits 2-3 of the tile stream's end byte, right after the header.
+				modifiedRom[ptr+10] = (byte)((modifiedRom[ptr+10] & 0xF3) + (levels[i].Theme << 2));
+			}
+		}
+
 		private void applyMapsToNewROM()
 		{
 			for (int i = 0; i < 53; i++)

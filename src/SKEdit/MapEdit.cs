@@ -62,20 +62,26 @@ namespace SKEdit {
 		}
 		#endregion
 
+		/// <summary>
+		/// Tiles are scaled to the box, a sixteenth of its width and height each, so drawing and
+		/// picking agree however the form is scaled.
+		/// </summary>
 		private void pictureBoxTiles_Paint(object sender, System.Windows.Forms.PaintEventArgs e) {
 			if (tiles == null) return;
+			int width = pictureBoxTiles.ClientSize.Width, height = pictureBoxTiles.ClientSize.Height;
+			e.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
 			for (int i = 0; i < 256; i++) {
 				// A slot with no bitmap stays empty.
 				if (tiles[i] != null)
-					e.Graphics.DrawImage(tiles[i], (i & 15) * 16, (i >> 4) * 16, 16, 16);
+					e.Graphics.DrawImage(tiles[i], (i & 15) * width / 16, (i >> 4) * height / 16, width / 16, height / 16);
 			}
 			using (System.Drawing.Pen cursorPen = new System.Drawing.Pen(System.Drawing.Brushes.Red, 2)) {
-				e.Graphics.DrawRectangle(cursorPen, (currentTile & 15) * 16, (currentTile >> 4) * 16, 15, 15);
+				e.Graphics.DrawRectangle(cursorPen, (currentTile & 15) * width / 16, (currentTile >> 4) * height / 16, width / 16 - 1, height / 16 - 1);
 			}
 		}
 
 		private void pictureBoxTiles_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
-			currentTile = (byte)((e.Y / 16) * 16 + e.X / 16);
+			currentTile = (byte)(e.Y * 16 / pictureBoxTiles.ClientSize.Height * 16 + e.X * 16 / pictureBoxTiles.ClientSize.Width);
 			pictureBoxTiles.Invalidate();
 		}
 	}

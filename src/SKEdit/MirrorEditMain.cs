@@ -98,12 +98,12 @@ namespace SKEdit {
 
 		public MirrorEditMain() {
 			InitializeComponent();
-			scheduleA = new System.Windows.Forms.NumericUpDown[] {numericUpDownScheduleA0, numericUpDownScheduleA1, numericUpDownScheduleA2, numericUpDownScheduleA3, numericUpDownScheduleA4, numericUpDownScheduleA5, numericUpDownScheduleA6, numericUpDownScheduleA7};
-			scheduleB = new System.Windows.Forms.NumericUpDown[] {numericUpDownScheduleB0, numericUpDownScheduleB1, numericUpDownScheduleB2, numericUpDownScheduleB3, numericUpDownScheduleB4, numericUpDownScheduleB5, numericUpDownScheduleB6, numericUpDownScheduleB7};
-			monstersA = new System.Windows.Forms.NumericUpDown[] {numericUpDownMonsterA0, numericUpDownMonsterA1, numericUpDownMonsterA2, numericUpDownMonsterA3, numericUpDownMonsterA4, numericUpDownMonsterA5, numericUpDownMonsterA6, numericUpDownMonsterA7};
-			monstersB = new System.Windows.Forms.NumericUpDown[] {numericUpDownMonsterB0, numericUpDownMonsterB1, numericUpDownMonsterB2, numericUpDownMonsterB3, numericUpDownMonsterB4, numericUpDownMonsterB5, numericUpDownMonsterB6, numericUpDownMonsterB7};
-			picturesA = new System.Windows.Forms.PictureBox[] {pictureBoxMonsterA0, pictureBoxMonsterA1, pictureBoxMonsterA2, pictureBoxMonsterA3, pictureBoxMonsterA4, pictureBoxMonsterA5, pictureBoxMonsterA6, pictureBoxMonsterA7};
-			picturesB = new System.Windows.Forms.PictureBox[] {pictureBoxMonsterB0, pictureBoxMonsterB1, pictureBoxMonsterB2, pictureBoxMonsterB3, pictureBoxMonsterB4, pictureBoxMonsterB5, pictureBoxMonsterB6, pictureBoxMonsterB7};
+			scheduleA = new System.Windows.Forms.NumericUpDown[] { numericUpDownScheduleA0, numericUpDownScheduleA1, numericUpDownScheduleA2, numericUpDownScheduleA3, numericUpDownScheduleA4, numericUpDownScheduleA5, numericUpDownScheduleA6, numericUpDownScheduleA7 };
+			scheduleB = new System.Windows.Forms.NumericUpDown[] { numericUpDownScheduleB0, numericUpDownScheduleB1, numericUpDownScheduleB2, numericUpDownScheduleB3, numericUpDownScheduleB4, numericUpDownScheduleB5, numericUpDownScheduleB6, numericUpDownScheduleB7 };
+			monstersA = new System.Windows.Forms.NumericUpDown[] { numericUpDownMonsterA0, numericUpDownMonsterA1, numericUpDownMonsterA2, numericUpDownMonsterA3, numericUpDownMonsterA4, numericUpDownMonsterA5, numericUpDownMonsterA6, numericUpDownMonsterA7 };
+			monstersB = new System.Windows.Forms.NumericUpDown[] { numericUpDownMonsterB0, numericUpDownMonsterB1, numericUpDownMonsterB2, numericUpDownMonsterB3, numericUpDownMonsterB4, numericUpDownMonsterB5, numericUpDownMonsterB6, numericUpDownMonsterB7 };
+			picturesA = new System.Windows.Forms.PictureBox[] { pictureBoxMonsterA0, pictureBoxMonsterA1, pictureBoxMonsterA2, pictureBoxMonsterA3, pictureBoxMonsterA4, pictureBoxMonsterA5, pictureBoxMonsterA6, pictureBoxMonsterA7 };
+			picturesB = new System.Windows.Forms.PictureBox[] { pictureBoxMonsterB0, pictureBoxMonsterB1, pictureBoxMonsterB2, pictureBoxMonsterB3, pictureBoxMonsterB4, pictureBoxMonsterB5, pictureBoxMonsterB6, pictureBoxMonsterB7 };
 		}
 
 		public void SetTTL(int ttl) {

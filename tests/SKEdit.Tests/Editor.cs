@@ -20,6 +20,16 @@ namespace SKEdit.Tests
 			Application.DoEvents();
 		}
 
+		/// <summary>
+		/// A main window with the made-up image opened through File > Open.
+		/// </summary>
+		public static Editor WithTestImage()
+		{
+			Editor editor = new Editor();
+			editor.Open(TestImage.Write(TestImage.Build()));
+			return editor;
+		}
+
 		public static T Get<T>(object owner, string field)
 		{
 			return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);

@@ -10,9 +10,8 @@ namespace SKEdit.Tests
 		[Fact]
 		public void LevelOptionsReadBackAfterSaving()
 		{
-			using (Editor editor = new Editor())
+			using (Editor editor = Editor.WithTestImage())
 			{
-				editor.Open(TestImage.Write(TestImage.Build()));
 				editor.Click("buttonOptions");
 				LevelSettings settings = editor.Get<LevelSettings>("levelSettings1");
 				Level level = editor.Levels[0];
@@ -48,9 +47,8 @@ namespace SKEdit.Tests
 		[Fact]
 		public void ALevelWithoutDoorAndKeySavesAsOne()
 		{
-			using (Editor editor = new Editor())
+			using (Editor editor = Editor.WithTestImage())
 			{
-				editor.Open(TestImage.Write(TestImage.Build()));
 				editor.Click("buttonOptions");
 				Editor.Get<CheckBox>(editor.Get<LevelSettings>("levelSettings1"), "checkBox1").Checked = false;
 

@@ -10,9 +10,8 @@ namespace SKEdit.Tests
 		[Fact]
 		public void ThePickedTileIsPaintedWhereTheMapIsClicked()
 		{
-			using (Editor editor = new Editor())
+			using (Editor editor = Editor.WithTestImage())
 			{
-				editor.Open(TestImage.Write(TestImage.Build()));
 				editor.Click("buttonMap");
 				MapEdit map = editor.Get<MapEdit>("mapEdit1");
 				Assert.True(map.Visible);
@@ -30,9 +29,8 @@ namespace SKEdit.Tests
 		[Fact]
 		public void PickingTakesTheTileDrawnUnderTheMouse()
 		{
-			using (Editor editor = new Editor())
+			using (Editor editor = Editor.WithTestImage())
 			{
-				editor.Open(TestImage.Write(TestImage.Build()));
 				MapEdit map = editor.Get<MapEdit>("mapEdit1");
 				PictureBox box = Editor.Get<PictureBox>(map, "pictureBoxTiles");
 				// Tile 0xFF has no bitmap and is drawn empty.
@@ -54,9 +52,8 @@ namespace SKEdit.Tests
 		[Fact]
 		public void ACageTileMovesTheCageOnlyOnCageLevels()
 		{
-			using (Editor editor = new Editor())
+			using (Editor editor = Editor.WithTestImage())
 			{
-				editor.Open(TestImage.Write(TestImage.Build()));
 				editor.Click("buttonMap");
 				MapEdit map = editor.Get<MapEdit>("mapEdit1");
 				Pick(map, 0x20);

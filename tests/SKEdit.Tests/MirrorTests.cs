@@ -8,9 +8,8 @@ namespace SKEdit.Tests
 		[Fact]
 		public void TheMirrorsPanelEditsMirrorsAndDrops()
 		{
-			using (Editor editor = new Editor())
+			using (Editor editor = Editor.WithTestImage())
 			{
-				editor.Open(TestImage.Write(TestImage.Build()));
 				editor.Click("buttonMirrors");
 				MirrorEditMain panel = editor.Get<MirrorEditMain>("mirrorEditMain1");
 				Level level = editor.Levels[0];

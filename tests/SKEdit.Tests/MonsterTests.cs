@@ -8,9 +8,8 @@ namespace SKEdit.Tests
 		[Fact]
 		public void TheMonstersPanelEditsTheLevelsMonsters()
 		{
-			using (Editor editor = new Editor())
+			using (Editor editor = Editor.WithTestImage())
 			{
-				editor.Open(TestImage.Write(TestImage.Build()));
 				editor.Click("buttonMonsters");
 				MonsterList list = editor.Get<MonsterList>("monsterList1");
 				MonsterEdit edit = Editor.Get<MonsterEdit>(list, "monsterEdit1");
@@ -35,9 +34,8 @@ namespace SKEdit.Tests
 		[Fact]
 		public void TheCountEnablesTheFirstSlotsAndDisablesTheRest()
 		{
-			using (Editor editor = new Editor())
+			using (Editor editor = Editor.WithTestImage())
 			{
-				editor.Open(TestImage.Write(TestImage.Build()));
 				editor.Click("buttonMonsters");
 				MonsterList list = editor.Get<MonsterList>("monsterList1");
 				NumericUpDown count = Editor.Get<NumericUpDown>(list, "numericUpDownCount");

@@ -26,9 +26,8 @@ namespace SKEdit.Tests
 		[Fact]
 		public void OpenReadsAnOriginalLayoutImage()
 		{
-			using (Editor editor = new Editor())
+			using (Editor editor = Editor.WithTestImage())
 			{
-				editor.Open(TestImage.Write(TestImage.Build()));
 
 				Assert.Contains("File successfully opened.", editor.Log);
 				Assert.True(editor.Get<GroupBox>("groupBox3").Enabled);
@@ -76,9 +75,8 @@ namespace SKEdit.Tests
 		[Fact]
 		public void TheLevelBoxShowsAnotherLevel()
 		{
-			using (Editor editor = new Editor())
+			using (Editor editor = Editor.WithTestImage())
 			{
-				editor.Open(TestImage.Write(TestImage.Build()));
 				editor.Get<NumericUpDown>("numericUpDown1").Value = 5;
 
 				Level level = editor.Levels[4];
@@ -94,9 +92,8 @@ namespace SKEdit.Tests
 		[Fact]
 		public void SaveWritesTheWidenedImageThatOpenReadsBack()
 		{
-			using (Editor editor = new Editor())
+			using (Editor editor = Editor.WithTestImage())
 			{
-				editor.Open(TestImage.Write(TestImage.Build()));
 				editor.Click("buttonMonsters");
 				editor.Drag(6, 7, 9, 11);
 				string path = editor.SaveAndReopen();

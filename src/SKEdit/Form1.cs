@@ -383,6 +383,7 @@ namespace SKEdit
 			DialogResult result = openDialog.ShowDialog();
 			if (result == DialogResult.Cancel)
 				return;
+			byte[] lastImage = romImage;
 			try
 			{
 				FileStream fs = new FileStream(openDialog.FileName, FileMode.Open);
@@ -538,6 +539,9 @@ namespace SKEdit
 			}
 			catch
 			{
+				// The image opened before stays in use.
+				romImage = lastImage;
+				skLevelDisplayControl1.romImage = romImage;
 				Log("Error reading file: " + openDialog.FileName);
 				MessageBox.Show("Error reading file!");
 			}
@@ -1514,7 +1518,9 @@ namespace SKEdit
 					Level level3 = skLevelDisplayControl1.Level;
 					if (level3 == null)
 						return;
-					// Column 15 and the wall rows 0 and 13 are never edited.
+					// The wall columns -1 and 15 and the wall rows 0 and 13 are never edited.
+					if (x4 < 0)
+						return;
 					if (x4 > 14)
 						return;
 					if (y4 < 1)

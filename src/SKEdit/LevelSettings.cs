@@ -61,7 +61,7 @@ namespace SKEdit
 				if (level != null) level.RemoveObserver(this);
 				level = value;
 				if (level != null) level.AddObserver(this);
-				Update();
+				Update(this);
 			}
 		}
 

@@ -493,6 +493,7 @@ namespace SKEdit {
 		}
 
 		private void comboBoxDirection_SelectedIndexChanged(object sender, System.EventArgs e) {
+			if (currentMonster == null) return;
 			switch (currentMonster.Class) {
 				case MonsterClass.Dragon :
 				case MonsterClass.Barbarian :
@@ -541,6 +542,7 @@ namespace SKEdit {
 		}
 
 		private void numericUpDownSpeed_ValueChanged(object sender, System.EventArgs e) {
+			if (currentMonster == null) return;
 			switch (currentMonster.Class) {
 				case MonsterClass.Spark :
 				case MonsterClass.Dragon :
@@ -580,6 +582,7 @@ namespace SKEdit {
 		}
 
 		private void comboBoxWall_SelectedIndexChanged(object sender, System.EventArgs e) {
+			if (currentMonster == null) return;
 			// The wall lives in the low two bits. 0xFC clears them before the chosen value is ORed
 			// in.
 			if ((string)comboBoxWall.SelectedItem == "Right") currentMonster.Index &= 0xFC;

@@ -551,7 +551,7 @@ namespace SKEdit {
 			for(int y=0;y<16;y++) {
 				for(int x=0;x<16;x++) {
 					sprites[1].SetPixel(x, y, System.Drawing.Color.FromArgb(128,
-						sprites[0x1A].GetPixel(x, y)));
+						sprites[1].GetPixel(x, y)));
 				}
 			}
 
@@ -731,7 +731,7 @@ namespace SKEdit {
 			this.loadTile(0x10, RomImage);
 			//other tiles
 			//first we create the dark versions by loading all the other tiles
-			for(int i=0;i<255;i++) {
+			for(int i=0;i<256;i++) {
 				loadTile(i, RomImage);
 			}
 		}
@@ -1156,8 +1156,8 @@ namespace SKEdit {
 					return System.Drawing.Color.FromArgb(167,0,0);
 				case 0x07://7F0B00
 					return System.Drawing.Color.FromArgb(127,11,0);
-				case 0x08://757575
-					return System.Drawing.Color.FromArgb(117,117,117);
+				case 0x08://432F00
+					return System.Drawing.Color.FromArgb(67,47,0);
 				case 0x09://004700
 					return System.Drawing.Color.FromArgb(0,71,0);
 				case 0x0A://005100

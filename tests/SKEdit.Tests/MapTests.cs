@@ -33,8 +33,6 @@ namespace SKEdit.Tests
 			{
 				MapEdit map = editor.Get<MapEdit>("mapEdit1");
 				PictureBox box = Editor.Get<PictureBox>(map, "pictureBoxTiles");
-				// Tile 0xFF has no bitmap and is drawn empty.
-				Assert.Null(editor.Display.Tiles[0xFF]);
 				using (Bitmap drawn = new Bitmap(box.ClientSize.Width, box.ClientSize.Height))
 				using (Graphics g = Graphics.FromImage(drawn))
 				{
@@ -62,6 +60,8 @@ namespace SKEdit.Tests
 
 				editor.Get<NumericUpDown>("numericUpDown1").Value = 9;
 				editor.ClickMap(3, 9);
+				// A click on the left wall column leaves the cage where it is.
+				editor.ClickMap(-1, 9);
 				Level level = editor.Levels[8];
 				Assert.Equal(0x60, level.ReadBlock(3, 9));
 				Assert.Equal(0x10, level.ReadBlock(8, 8));

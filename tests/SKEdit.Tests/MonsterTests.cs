@@ -60,5 +60,23 @@ namespace SKEdit.Tests
 				Assert.True(edit.Enabled);
 			}
 		}
+
+		[Fact]
+		public void AnEditorWithNoMonsterIgnoresDirectionWallAndSpeed()
+		{
+			using (Editor editor = Editor.WithTestImage())
+			{
+				editor.Click("buttonMonsters");
+				MonsterEdit edit = Editor.Get<MonsterEdit>(editor.Get<MonsterList>("monsterList1"), "monsterEdit1");
+				Monster spark = edit.CurrentMonster;
+				Editor.Get<NumericUpDown>(edit, "numericUpDownIndex").Value = 0x28;
+				edit.CurrentMonster = null;
+
+				Editor.Get<ComboBox>(edit, "comboBoxDirection").SelectedItem = "Right";
+				Editor.Get<ComboBox>(edit, "comboBoxWall").SelectedItem = "Down";
+				Editor.Get<NumericUpDown>(edit, "numericUpDownSpeed").Value = 1;
+				Assert.Equal(0x28, spark.Index);
+			}
+		}
 	}
 }

@@ -57,10 +57,10 @@ namespace SKEdit.Tests
 		[Fact]
 		public void OpenRejectsABadHeaderAndABadSize()
 		{
+			byte[] noHeader = TestImage.Build();
+			noHeader[0] = (byte)'X';
 			using (Editor editor = new Editor())
 			{
-				byte[] noHeader = TestImage.Build();
-				noHeader[0] = (byte)'X';
 				editor.Open(TestImage.Write(noHeader));
 				Assert.Contains("Bad format!\nError reading file", editor.Log);
 
@@ -69,6 +69,13 @@ namespace SKEdit.Tests
 				editor.Open(TestImage.Write(tooShort));
 				Assert.Contains("Bad rom size!\nError reading file", editor.Log);
 				Assert.False(editor.Get<GroupBox>("groupBox3").Enabled);
+			}
+			// After a good image, a bad one leaves the good one in use.
+			using (Editor editor = Editor.WithTestImage())
+			{
+				editor.Open(TestImage.Write(noHeader));
+				editor.Get<NumericUpDown>("numericUpDown1").Value = 2;
+				Assert.Same(editor.Levels[1], editor.Display.Level);
 			}
 		}
 

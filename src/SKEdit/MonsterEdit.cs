@@ -71,9 +71,9 @@ namespace SKEdit {
 		void updateFromMonster() {
 			if (currentMonster == null) return;
 			labelName.Text = currentMonster.Name;
-			numericUpDownX.Value = (decimal)currentMonster.X;
-			numericUpDownY.Value = (decimal)currentMonster.Y;
-			numericUpDownIndex.Value = (decimal)currentMonster.Index;
+			numericUpDownX.Value = currentMonster.X;
+			numericUpDownY.Value = currentMonster.Y;
+			numericUpDownIndex.Value = currentMonster.Index;
 			// Kinds that share a setup method also share one currentSetup value, so moving between
 			// them keeps the current item lists.
 			switch (currentMonster.Class) {
@@ -139,7 +139,7 @@ namespace SKEdit {
 			}
 			// Subtraction binds tighter than &, so this is ((Index - 48) & 0x18) >> 3. Index 64
 			// gives 16 & 0x18 = 16, which is speed 2.
-			numericUpDownSpeed.Value = (decimal)((currentMonster.Index - 48 & 0x18) >> 3);
+			numericUpDownSpeed.Value = (currentMonster.Index - 48 & 0x18) >> 3;
 		}
 		void SetupSpark() {
 			if (currentSetup != MonsterClass.Spark) {
@@ -503,8 +503,8 @@ namespace SKEdit {
 					if ((string)comboBoxDirection.SelectedItem == "Left") {
 						currentMonster.Index |= 0x1;
 					} else {
-						// 126|0x80 is 0xFE, which clears only bit 0.
-						currentMonster.Index &= (126|0x80);
+						// 0xFE clears only bit 0.
+						currentMonster.Index &= 0xFE;
 					}
 					break;
 				case MonsterClass.Ghost :
@@ -512,7 +512,7 @@ namespace SKEdit {
 						currentMonster.Index |= 0x2;
 					} else {
 						// 0xFD clears only bit 1.
-						currentMonster.Index &= (125|0x80);
+						currentMonster.Index &= 0xFD;
 					}
 					break;
 				case MonsterClass.Neul :
@@ -549,33 +549,29 @@ namespace SKEdit {
 				case MonsterClass.Barbarian :
 				case MonsterClass.Gargoyle :
 					if (numericUpDownSpeed.Value == 0) {
-						// 0xFF-0x4 is 0xFB, which clears only bit 2.
-						currentMonster.Index &= (0xFF-0x4);
+						// 0xFB clears only bit 2.
+						currentMonster.Index &= 0xFB;
 					} else {
 						currentMonster.Index |= 0x4;
 					}
 					break;
 				case MonsterClass.Ghost :
-					int n = ((int)numericUpDownSpeed.Value) << 3;
 					// The facing bits are kept and the code is rebuilt from base 52. Speed 2 with
 					// facing bits 2 gives 2 + 52 + 16 = 70.
-					currentMonster.Index = (byte)((currentMonster.Index & 0x3) + 52 + n);
+					currentMonster.Index = (byte)((currentMonster.Index & 0x3) + 52 + ((int)numericUpDownSpeed.Value << 3));
 					break;
 				case MonsterClass.Neul :
-					int m = ((int)numericUpDownSpeed.Value) << 3;
-					currentMonster.Index = (byte)((currentMonster.Index & 0x3) + 48 + m);
+					currentMonster.Index = (byte)((currentMonster.Index & 0x3) + 48 + ((int)numericUpDownSpeed.Value << 3));
 					break;
 				case MonsterClass.DemonsHead :
-					int d = ((int)numericUpDownSpeed.Value) << 2;
-					// 1+0x50 is 0x51, which keeps the base 0x50 and the facing bit. Speed 2 facing
-					// Left gives 0x51 + 8 = 0x59 (89).
-					currentMonster.Index = (byte)((currentMonster.Index & (1+0x50)) + d);
+					// 0x51 keeps the base 0x50 and the facing bit. Speed 2 facing Left gives
+					// 0x51 + 8 = 0x59 (89).
+					currentMonster.Index = (byte)((currentMonster.Index & 0x51) + ((int)numericUpDownSpeed.Value << 2));
 					break;
 				case MonsterClass.Saramandor :
-					int r = ((int)numericUpDownSpeed.Value) << 2;
 					// Saramandor is rebuilt from base 92. Speed 1 facing Left gives 1 + 4 + 92 =
 					// 97.
-					currentMonster.Index = (byte)((currentMonster.Index & 1) + r + 92);
+					currentMonster.Index = (byte)((currentMonster.Index & 1) + ((int)numericUpDownSpeed.Value << 2) + 92);
 					break;
 			}
 			updateFromMonster();

@@ -259,11 +259,11 @@ namespace SKEdit {
 			//draw all blocks
 			for(int row=0;row<14;row++) {
 				for(int column=0;column<16;column++) {
-					this.drawBlock(e.Graphics, (int)column+1, (int)row, this.ReadBlock((int)column, (int)row));
+					this.drawBlock(e.Graphics, column+1, row, this.ReadBlock(column, row));
 				}
 				// This copies map column 15 into screen column 0. makeDefaultMap puts border
 				// blocks only in column 15, so this is what makes the left edge look bordered.
-				this.drawBlock(e.Graphics, (int)0, (int)row, this.ReadBlock((int)15, (int)row));
+				this.drawBlock(e.Graphics, 0, row, this.ReadBlock(15, row));
 			}
 
 			//draw dana
@@ -415,13 +415,12 @@ namespace SKEdit {
 		/// </summary>
 		public void SetBackgroundTile(int index, System.Drawing.Bitmap newBitmap, int theme) {
 
-      System.Drawing.Bitmap [] targetSet=this.backgroundTilesA;
 			//verify range
 			if(index<0 || index>255) {
 				return;
 			}
 
-			targetSet[index]=newBitmap;
+			this.backgroundTilesA[index]=newBitmap;
 		}
 
 		/// <summary>
@@ -471,10 +470,9 @@ namespace SKEdit {
 		/// in (44,44,44).
 		/// </summary>
 		private void drawBlock(System.Drawing.Graphics target, int xIndex, int yIndex, byte blockValue) { 
-			System.Drawing.Bitmap [] tileSet=this.backgroundTilesA;
-			if(tileSet[blockValue]!=null) {
+			if(this.backgroundTilesA[blockValue]!=null) {
 				//we have a bitmap for this 
-				target.DrawImage(tileSet[blockValue],
+				target.DrawImage(this.backgroundTilesA[blockValue],
 					this.getRectangleF(xIndex, yIndex));
 			} else {
 				//we don't have a bitmap for this
@@ -787,10 +785,10 @@ namespace SKEdit {
 
 			this.getBackgroundTile(romImage, this.backgroundTilesA[index],
 				(byte)(romImage[offset] & 0xFC),
-				(byte)(romImage[offset+1]),
-				(byte)(romImage[offset+2]),
-				(byte)(romImage[offset+3]), this.theme,
-				(byte)(romImage[offset] & 0x3));
+				romImage[offset+1],
+				romImage[offset+2],
+				romImage[offset+3], this.theme,
+				romImage[offset] & 0x3);
 
 			//apply special            
 			if(((index & 0x3F) >=8 && (index &0x3F) <0x10)) {
@@ -908,7 +906,6 @@ namespace SKEdit {
 		/// </summary>
 		private void getSprite(byte[] romImage, System.Drawing.Bitmap target,
 			byte tile0, byte tile1, byte tile2, byte tile3, int ppuPage, int paletteSet) { 
-			System.Drawing.Bitmap bmp=target;//name collisions
 
 			//we need to base our sprite on the rom.
 			//first we need to know where the rom's PPU
@@ -933,81 +930,81 @@ namespace SKEdit {
 
 			//tile 0
 			for(int row=0;row<8;row++) {
-				for(int tile=0;tile<8;tile++) {
+				for(int column=0;column<8;column++) {
 					int colorIndex=0;
 					//uppermost bit
-					if(((romImage[Offset+row] << tile) & 128)==128) {
+					if(((romImage[Offset+row] << column) & 128)==128) {
 						colorIndex+=1;
 					}
 					//second bit
-					if(((romImage[Offset+8+row] << tile) & 128)==128) {
+					if(((romImage[Offset+8+row] << column) & 128)==128) {
 						colorIndex+=2;
 					}
 					//for sprites, make it transparent
 					if(colorIndex==0) 
-						bmp.SetPixel(tile, row, System.Drawing.Color.FromArgb(0,System.Drawing.Color.Black));
+						target.SetPixel(column, row, System.Drawing.Color.FromArgb(0,System.Drawing.Color.Black));
 					else
-						bmp.SetPixel(tile, row, palette[colorIndex]);
+						target.SetPixel(column, row, palette[colorIndex]);
 				}
 			}
 			//tile 1
 			Offset=this.getPPUOffset(ppuPage, romImage) +tile1*16;
 			for(int row=0;row<8;row++) {
-				for(int tile=0;tile<8;tile++) {
+				for(int column=0;column<8;column++) {
 					int colorIndex=0;
 					//uppermost bit
-					if(((romImage[Offset+row] << tile) & 128)==128) {
+					if(((romImage[Offset+row] << column) & 128)==128) {
 						colorIndex+=1;
 					}
 					//second bit
-					if(((romImage[Offset+8+row] << tile) & 128)==128) {
+					if(((romImage[Offset+8+row] << column) & 128)==128) {
 						colorIndex+=2;
 					}
 					//for sprites, make it transparent
 					if(colorIndex==0) 
-						bmp.SetPixel(tile+8, row, System.Drawing.Color.FromArgb(0,System.Drawing.Color.Black));
+						target.SetPixel(column+8, row, System.Drawing.Color.FromArgb(0,System.Drawing.Color.Black));
 					else
-						bmp.SetPixel(tile+8, row, palette[colorIndex]);
+						target.SetPixel(column+8, row, palette[colorIndex]);
 				}
 			}
 			//tile 2
 			Offset=this.getPPUOffset(ppuPage, romImage) +tile2*16;
 			for(int row=0;row<8;row++) {
-				for(int tile=0;tile<8;tile++) {
+				for(int column=0;column<8;column++) {
 					int colorIndex=0;
 					//uppermost bit
-					if(((romImage[Offset+row] << tile) & 128)==128) {
+					if(((romImage[Offset+row] << column) & 128)==128) {
 						colorIndex+=1;
 					}
 					//second bit
-					if(((romImage[Offset+8+row] << tile) & 128)==128) {
+					if(((romImage[Offset+8+row] << column) & 128)==128) {
 						colorIndex+=2;
 					}
 					//for sprites, make it transparent
 					if(colorIndex==0) 
-						bmp.SetPixel(tile, row+8, System.Drawing.Color.FromArgb(0,System.Drawing.Color.Black));
+						target.SetPixel(column, row+8, System.Drawing.Color.FromArgb(0,System.Drawing.Color.Black));
 					else
-						bmp.SetPixel(tile, row+8, palette[colorIndex]);
+						target.SetPixel(column, row+8, palette[colorIndex]);
 				}
 			}
 			//tile 3
 			Offset=this.getPPUOffset(ppuPage, romImage) +tile3*16;
 			for(int row=0;row<8;row++) {
-				for(int tile=0;tile<8;tile++) {
+				for(int column=0;column<8;column++) {
 					int colorIndex=0;
 					//uppermost bit
-					if(((romImage[Offset+row] << tile) & 128)==128) {
+					if(((romImage[Offset+row] << column) & 128)==128) {
 						colorIndex+=1;
 					}
 					//second bit
-					if(((romImage[Offset+8+row] << tile) & 128)==128) {
+					if(((romImage[Offset+8+row] << column) & 128)==128) {
 						colorIndex+=2;
 					}
 					//for sprites, make it transparent
 					if(colorIndex==0) 
-						bmp.SetPixel(tile+8, row+8, System.Drawing.Color.FromArgb(0,System.Drawing.Color.Black));
+						target.SetPixel(column+8, row+8, System.Drawing.Color.FromArgb(0,System.Drawing.Color.Black));
 					else
-						bmp.SetPixel(tile+8, row+8, palette[colorIndex]);
+						target.SetPixel(column+8, row+8, palette[colorIndex]);
 				}
 			}
 
@@ -1015,7 +1012,6 @@ namespace SKEdit {
 
 		private void getBackgroundTile(byte[] romImage, System.Drawing.Bitmap target,
 			byte tile0, byte tile1, byte tile2, byte tile3, int ppuPage, int paletteSet) { 
-			System.Drawing.Bitmap bmp=target;//name collisions
 
 			//we need to base our sprite on the rom.
 			//first we need to know where the rom's PPU
@@ -1042,17 +1038,17 @@ namespace SKEdit {
 
 			//tile 0
 			for(int row=0;row<8;row++) {
-				for(int tile=0;tile<8;tile++) {
+				for(int column=0;column<8;column++) {
 					int colorIndex=0;
 					//uppermost bit
-					if(((romImage[Offset+row] << tile) & 128)==128) {
+					if(((romImage[Offset+row] << column) & 128)==128) {
 						colorIndex+=1;
 					}
 					//second bit
-					if(((romImage[Offset+8+row] << tile) & 128)==128) {
+					if(((romImage[Offset+8+row] << column) & 128)==128) {
 						colorIndex+=2;
 					}
-					bmp.SetPixel(tile, row, palette[colorIndex]);
+					target.SetPixel(column, row, palette[colorIndex]);
 				}
 			}
 			//tile 1
@@ -1060,17 +1056,17 @@ namespace SKEdit {
 				+0x1000//Background offset
 				+tile1*16;
 			for(int row=0;row<8;row++) {
-				for(int tile=0;tile<8;tile++) {
+				for(int column=0;column<8;column++) {
 					int colorIndex=0;
 					//uppermost bit
-					if(((romImage[Offset+row] << tile) & 128)==128) {
+					if(((romImage[Offset+row] << column) & 128)==128) {
 						colorIndex+=1;
 					}
 					//second bit
-					if(((romImage[Offset+8+row] << tile) & 128)==128) {
+					if(((romImage[Offset+8+row] << column) & 128)==128) {
 						colorIndex+=2;
 					}
-					bmp.SetPixel(tile+8, row, palette[colorIndex]);
+					target.SetPixel(column+8, row, palette[colorIndex]);
 				}
 			}
 			//tile 2
@@ -1078,17 +1074,17 @@ namespace SKEdit {
 				+0x1000//Background offset
 				+tile2*16;
 			for(int row=0;row<8;row++) {
-				for(int tile=0;tile<8;tile++) {
+				for(int column=0;column<8;column++) {
 					int colorIndex=0;
 					//uppermost bit
-					if(((romImage[Offset+row] << tile) & 128)==128) {
+					if(((romImage[Offset+row] << column) & 128)==128) {
 						colorIndex+=1;
 					}
 					//second bit
-					if(((romImage[Offset+8+row] << tile) & 128)==128) {
+					if(((romImage[Offset+8+row] << column) & 128)==128) {
 						colorIndex+=2;
 					}
-					bmp.SetPixel(tile, row+8, palette[colorIndex]);
+					target.SetPixel(column, row+8, palette[colorIndex]);
 				}
 			}
 			//tile 3
@@ -1096,17 +1092,17 @@ namespace SKEdit {
 				+0x1000//Background offset
 				+tile3*16;
 			for(int row=0;row<8;row++) {
-				for(int tile=0;tile<8;tile++) {
+				for(int column=0;column<8;column++) {
 					int colorIndex=0;
 					//uppermost bit
-					if(((romImage[Offset+row] << tile) & 128)==128) {
+					if(((romImage[Offset+row] << column) & 128)==128) {
 						colorIndex+=1;
 					}
 					//second bit
-					if(((romImage[Offset+8+row] << tile) & 128)==128) {
+					if(((romImage[Offset+8+row] << column) & 128)==128) {
 						colorIndex+=2;
 					}
-					bmp.SetPixel(tile+8, row+8, palette[colorIndex]);
+					target.SetPixel(column+8, row+8, palette[colorIndex]);
 				}
 			}
 
@@ -1277,10 +1273,8 @@ namespace SKEdit {
 			// cursor lands on the cell under the mouse in screen columns. Integer division
 			// truncates, so the result stays between 0 and 16 while the mouse is inside the client
 			// area.
-			int xCoord=e.X*17/this.ClientRectangle.Width;
-			int yCoord=e.Y*14/this.ClientRectangle.Height;
-			this.CursorX=xCoord ;
-			this.CursorY=yCoord;
+			this.CursorX=e.X*17/this.ClientRectangle.Width;
+			this.CursorY=e.Y*14/this.ClientRectangle.Height;
 		}
 
 		private void SKLevelDisplayControl_MouseLeave(object sender, System.EventArgs e) {

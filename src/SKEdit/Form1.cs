@@ -760,17 +760,17 @@ namespace SKEdit
 			// Hacked level 17
 			if (index == 16)
 			{
-				byte idx = romImage[128+14367];
+				byte pos = romImage[128+14367];
 				// Add bomack to level
-				skLevelDisplayControl1.AddBombjack(idx & 0xF, idx >> 4);
+				skLevelDisplayControl1.AddBombjack(pos & 0xF, pos >> 4);
 			}
 
 			// Hacked level 39
 			if (index == 38)
 			{
-				byte idx = romImage[128+14612];
+				byte pos = romImage[128+14612];
 				// Add bomack to level
-				skLevelDisplayControl1.AddBombjack(idx & 0xF, idx >> 4);
+				skLevelDisplayControl1.AddBombjack(pos & 0xF, pos >> 4);
 			}
 
 			// Now write the level back out.
@@ -1102,17 +1102,17 @@ namespace SKEdit
 			{
 				// Position packed as nibbles; drawn on the display only, nothing here stores it in
 				// levels[index].
-				byte idx = romImage[128+14367];
+				byte pos = romImage[128+14367];
 				// Add bomack to level
-				skLevelDisplayControl1.AddBombjack(idx & 0xF, idx >> 4);
+				skLevelDisplayControl1.AddBombjack(pos & 0xF, pos >> 4);
 			}
 
 			// Hacked level 39
 			if (index == 38)
 			{
-				byte idx = romImage[128+14612];
+				byte pos = romImage[128+14612];
 				// Add bomack to level
-				skLevelDisplayControl1.AddBombjack(idx & 0xF, idx >> 4);
+				skLevelDisplayControl1.AddBombjack(pos & 0xF, pos >> 4);
 			}
 
 			// Now write the level back out.
@@ -1366,7 +1366,7 @@ namespace SKEdit
 		{
 			for (int i = 0; i < 53; i++)
 			{
-				byte ledgeAddr = 0;
+				byte cage = 0;
 
 				// Write level data back into rom image.
 				int loadStart = 0xC010 + i * 256;
@@ -1392,14 +1392,14 @@ namespace SKEdit
 						{
 							// Stored row j is grid row j + 1: column 5 of row 3 gives 0x35. The
 							// last cage in row order wins; with none, the table gets 0.
-							ledgeAddr = (byte)(k  + ((j + 1) << 4));
-							byte xpos = 0x10;
+							cage = (byte)(k  + ((j + 1) << 4));
+							byte tile = 0x10;
 							// If destroyable
 							if ((modifiedRom[loadStart+k+j*16] & 0x80) == 0x80)
 							{
-								xpos = (byte)(0x90);
+								tile = 0x90;
 							}
-							modifiedRom[loadStart+k+j*16] = xpos;
+							modifiedRom[loadStart+k+j*16] = tile;
 						}
 					}
 				}
@@ -1409,7 +1409,7 @@ namespace SKEdit
 				{
 					if (i == levelsWithCages[j]-1)
 					{
-						modifiedRom[0x3FD6+j] = ledgeAddr;
+						modifiedRom[0x3FD6+j] = cage;
 					}
 				}
 				// A generator over a plain 0x10 cell is stored as tile 5; (Y - 1) * 16 because the
@@ -1532,7 +1532,7 @@ namespace SKEdit
 					if ((currentTile & 0x3F) == 0x20)
 						writeSeal(x4, y4, currentTile);
 					else
-						level3.WriteBlock(x4, y4, mapEdit1.GetCurrentTile());
+						level3.WriteBlock(x4, y4, currentTile);
 					// Runs after every map click so a cage level keeps a 0x60 cell.
 					checkSeal();
 					level3.MarkChange();

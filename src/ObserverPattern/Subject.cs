@@ -29,7 +29,7 @@ namespace ObserverPattern
 				{
 					// Matches by bound instance, so every handler of this observer is removed, not
 					// only Update.
-					if(del.Target == (object)targetObserver)
+					if(del.Target == targetObserver)
 						UpdateEvent -= del;
 				}
 			}

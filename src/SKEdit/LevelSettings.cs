@@ -508,7 +508,7 @@ namespace SKEdit
 		{
 		}
 
-		#region Udate
+		#region Update
 		/// <summary>
 		/// Observer callback that copies every level field into the controls; does nothing while no
 		/// level is attached.

@@ -26,6 +26,7 @@ namespace SKEdit {
 		private System.Windows.Forms.ComboBox comboBoxDirection;
 		private System.Windows.Forms.ComboBox comboBoxWall;
 		private MonsterClass currentSetup;
+		private bool updating;
 		private System.Drawing.Bitmap[] sprites;
 		/// <summary>
 		/// The array is indexed directly by Index, so it needs an entry for every index above 2
@@ -67,6 +68,8 @@ namespace SKEdit {
 		/// <summary>
 		/// Assigning control values here fires their change handlers, which write the same values
 		/// back. The monster ignores unchanged values, so this re-entry ends instead of looping.
+		/// The speed handler writes nothing while the setup methods run, since lowering the speed
+		/// range clamps the speed shown before, and a speed written back can change the code.
 		/// </summary>
 		void updateFromMonster() {
 			if (currentMonster == null) return;
@@ -76,6 +79,7 @@ namespace SKEdit {
 			numericUpDownIndex.Value = currentMonster.Index;
 			// Kinds that share a setup method also share one currentSetup value, so moving between
 			// them keeps the current item lists.
+			updating = true;
 			switch (currentMonster.Class) {
 				case MonsterClass.Dragon :
 				case MonsterClass.Barbarian :
@@ -102,6 +106,7 @@ namespace SKEdit {
 					SetupNone();
 					break;
 			}
+			updating = false;
 			// Index 0 to 2 shows no image. Any other index needs Sprites already assigned.
 			if (currentMonster.Index > 2) {
 				pictureBox1.Image = sprites[currentMonster.Index];
@@ -542,7 +547,7 @@ namespace SKEdit {
 		}
 
 		private void numericUpDownSpeed_ValueChanged(object sender, System.EventArgs e) {
-			if (currentMonster == null) return;
+			if (currentMonster == null || updating) return;
 			switch (currentMonster.Class) {
 				case MonsterClass.Spark :
 				case MonsterClass.Dragon :

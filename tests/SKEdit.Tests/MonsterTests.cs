@@ -62,6 +62,26 @@ namespace SKEdit.Tests
 		}
 
 		[Fact]
+		public void ShowingAMonsterKeepsItsCode()
+		{
+			using (Editor editor = Editor.WithTestImage())
+			{
+				editor.Click("buttonMonsters");
+				MonsterList list = editor.Get<MonsterList>("monsterList1");
+				NumericUpDown index = Editor.Get<NumericUpDown>(Editor.Get<MonsterEdit>(list, "monsterEdit1"), "numericUpDownIndex");
+				Monster[] monsters = editor.Levels[0].MonsterData;
+				index.Value = 0x4F;
+				list.SetMonster(1);
+				index.Value = 0x50;
+
+				// A Ghost at speed 3, then a DemonsHead at speed 0, whose speed box tops out at 2.
+				list.SetMonster(0);
+				list.SetMonster(1);
+				Assert.Equal(new byte[] { 0x4F, 0x50 }, new[] { monsters[0].Index, monsters[1].Index });
+			}
+		}
+
+		[Fact]
 		public void AnEditorWithNoMonsterIgnoresDirectionWallAndSpeed()
 		{
 			using (Editor editor = Editor.WithTestImage())
